@@ -19,7 +19,6 @@ public class Player
   /// </summary>
   public List<GameObject> scene = new List<GameObject>();
   private List<KeyValuePair<GameObject, Action>> buttons = new List<KeyValuePair<GameObject, Action>>();
-  public TitleScreenManager title;
   public FlashbackManager flashback;
   public GameManager game;
 
@@ -78,7 +77,7 @@ public class Player
   }
 
   private void buildTitle() {
-    title = new GameObject("TitleScreenManager").AddComponent<TitleScreenManager>();
+    TitleScreenManager title = new GameObject("TitleScreenManager").AddComponent<TitleScreenManager>();
     GameObject mainButtons = add("mainTitleScreenButtons", null, true);
     button(add("start", mainButtons, true), title.loadMainScene);
     button(add("credits", mainButtons, true), title.viewCredits);
@@ -118,9 +117,9 @@ public class Player
     flashback.whiskFlashback = new string[] {"Whisk page 1", "Whisk page 2", "Whisk page 3"};
     flashback.serveSequence = new string[] {"Serve page 1", "Serve page 2"};
     flashback.titleSceneName = "Title";
+    game.FlashbackManager = flashbackObject;
     join(flashback);
     join(game);
-    game.FlashbackManager = flashbackObject;
   }
 
   private GameObject add(string name, GameObject parent, bool active) {
@@ -139,13 +138,14 @@ public class Player
   }
 
   /// <summary>
-  /// Sets each GameObject field of a component to the scene object of that name, as a scene file's
-  /// references would, then calls its Start as Unity does.
+  /// Sets each GameObject field of a component to the scene object of that name, if there is one,
+  /// as a scene file's references would, then calls its Start as Unity does.
   /// </summary>
   private void join(MonoBehaviour component) {
     foreach(FieldInfo field in component.GetType().GetFields()) {
-      if(field.FieldType == typeof(GameObject)) {
-        field.SetValue(component, scene.Find(o => o.name == field.Name));
+      GameObject named = scene.Find(o => o.name == field.Name);
+      if(field.FieldType == typeof(GameObject) && named != null) {
+        field.SetValue(component, named);
       }
     }
     component.GetType().GetMethod("Start", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(component, null);
